@@ -20,7 +20,7 @@ options()
     sed -n "/id=\"$1\"/,/<\/select>/p" <<< "$page" | grep -o '<option[^<]*</option>' | tr '\n' ' '
 }
 
-page=$(curl -s -c /tmp/backoffice-cookies -w '%{http_code}' "$url?StaffID=7&StaffRoleID=1&LangID=1")
+page=$(curl -s -c /tmp/backoffice-cookies -w '%{http_code}' "$url?StaffID=07&StaffRoleID=1&LangID=1")
 inventories='<option value="2">Main Store</option> <option value="3">Back Store</option> '
 [[ $page == *200 && $page == *'id="lbl_1_1">Adjust Stock<'* && $page == *'id="lbl_4_1">Document No.<'* && $page == *'id="lbl_4_5">Remark<'* ]] \
     && [ "$(options ddlInv)" = "$inventories" ] && [ "$(options ddlSearchAddReduceInv)" = "$inventories" ] \
@@ -63,6 +63,9 @@ InventoryStockCount.ExportDataTableToCSV.ExportDataToCSV(table, "stock");
 print(output.ToString() == "No,Remark\r\n1,plain\r\n2,\"a, \"\"b\"\"\"\r\n");
 CS
 check "a table is sent as CSV"
+
+[ "$(mariadb -Ne "SELECT COUNT(*) FROM information_schema.PROCESSLIST WHERE USER = 'pos'")" = 1 ]
+check "page loads close their connection"
 
 echo "$passed passed, $failed failed"
 [ $failed -eq 0 ]

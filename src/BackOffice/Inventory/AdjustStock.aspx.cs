@@ -66,9 +66,9 @@ public partial class Inventory_AdjustStock : System.Web.UI.Page
 
 
             sb.Append("{");
-            sb.Append("\"staffId\":" + Request.Params.Get("StaffID"));
-            sb.Append(",\"staffRole\":" + Request.Params.Get("StaffRoleID"));
-            sb.Append(",\"langId\":" + Request.Params.Get("LangID"));
+            sb.Append("\"staffId\":" + int.Parse(Request.Params.Get("StaffID")));
+            sb.Append(",\"staffRole\":" + int.Parse(Request.Params.Get("StaffRoleID")));
+            sb.Append(",\"langId\":" + int.Parse(Request.Params.Get("LangID")));
             sb.Append(",\"dbShopId\":" + dbShopId);
             sb.Append(",\"docStatus\":" + "0");
             sb.Append("}");
@@ -106,6 +106,11 @@ public partial class Inventory_AdjustStock : System.Web.UI.Page
             Response.Redirect("../Login.aspx");
         }
         
+    }
+
+    protected void Page_Unload(object sender, EventArgs e)
+    {
+        conn.Close();
     }
 
     protected void BindDDLDateTime()
