@@ -1,5 +1,5 @@
 #!/bin/bash
-# Starts run.sh, checks each job of the Adjust Stock page, then stops the server.
+# Starts run.sh, checks the Adjust Stock page, then stops the server.
 cd "$(dirname "$0")/.."
 rm -rf src/BackOffice/LogFiles
 bash run.sh > /tmp/backoffice-run.log 2>&1 &

@@ -189,8 +189,7 @@ public partial class Inventory_AdjustStock : System.Web.UI.Page
 
     protected void ExportStockExcel_Click(object sender, EventArgs e)
     {
-        DataTable _dt = new DataTable();
-        _dt = (DataTable)Session["dtAddReduceExportExcel"];
+        DataTable _dt = (DataTable)Session["dtAddReduceExportExcel"];
         if (_dt.Rows.Count > 0)
         {
             ExportDataTableToCSV.ExportDataToCSV(_dt, lbl_1_1.Text);
@@ -205,14 +204,13 @@ public partial class Inventory_AdjustStock : System.Web.UI.Page
         string path = Request.PhysicalApplicationPath;
         path = path + "\\Resources\\" + filename;
 
-        List<Language_Data> language_data = new List<Language_Data>();
-        language_data = pRoMiSeLanguage.pRoMiSeLanguage.ListLangInfo(20001, 1, -1, int.Parse(Request.Params.Get("LangID")), path);
+        List<Language_Data> language_data = pRoMiSeLanguage.pRoMiSeLanguage.ListLangInfo(20001, 1, -1, int.Parse(Request.Params.Get("LangID")), path);
         //===Bind Label===/
         int i = 1;
         foreach (Language_Data LD in language_data)
         {
-            Label myBtn = (Label)this.FindControl("lbl_1_" + i.ToString());
-            myBtn.Text = LD.Lang;
+            Label myLabel = (Label)this.FindControl("lbl_1_" + i.ToString());
+            myLabel.Text = LD.Lang;
             i++;
         }
 
@@ -221,8 +219,8 @@ public partial class Inventory_AdjustStock : System.Web.UI.Page
         i = 1;
         foreach (Language_Data LD in language_data)
         {
-            Label myBtn = (Label)this.FindControl("lbl_2_" + i.ToString());
-            myBtn.Text = LD.Lang;
+            Label myLabel = (Label)this.FindControl("lbl_2_" + i.ToString());
+            myLabel.Text = LD.Lang;
             i++;
         }
 
@@ -231,8 +229,8 @@ public partial class Inventory_AdjustStock : System.Web.UI.Page
         i = 1;
         foreach (Language_Data LD in language_data)
         {
-            Label myBtn = (Label)this.FindControl("lbl_3_" + i.ToString());
-            myBtn.Text = LD.Lang;
+            Label myLabel = (Label)this.FindControl("lbl_3_" + i.ToString());
+            myLabel.Text = LD.Lang;
             i++;
         }
 
@@ -241,8 +239,8 @@ public partial class Inventory_AdjustStock : System.Web.UI.Page
         i = 1;
         foreach (Language_Data LD in language_data)
         {
-            Label myBtn = (Label)this.FindControl("lbl_4_" + i.ToString());
-            myBtn.Text = LD.Lang;
+            Label myLabel = (Label)this.FindControl("lbl_4_" + i.ToString());
+            myLabel.Text = LD.Lang;
             i++;
         }
     }
